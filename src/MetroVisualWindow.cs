@@ -253,6 +253,8 @@ namespace MetroDisplay
             }
 
             // Custom
+            // The buttons' Visible reads false until the window is shown, so this keeps the retweet state.
+            Boolean retweetOption = false;
             if (n.CustomTextAttributes != null)
             {
                 if (n.CustomTextAttributes.ContainsKey("REPLY") && n.CustomTextAttributes["REPLY"] == "On")
@@ -262,6 +264,7 @@ namespace MetroDisplay
                 if (n.CustomTextAttributes.ContainsKey("RETWEET") && n.CustomTextAttributes["RETWEET"] == "On")
                 {
                     this.btnRetweet.Visible = true;
+                    retweetOption = true;
                 }
                 if (n.CustomTextAttributes.ContainsKey("DMESSAGE") && n.CustomTextAttributes["DMESSAGE"] == "On")
                 {
@@ -277,7 +280,7 @@ namespace MetroDisplay
 
             // A title ending in " (DM)" counts as aimed at the user only when the share button is
             // hidden.
-            if (dmOption || (n.Title.EndsWith(" (DM)") && !this.btnRetweet.Visible))
+            if (dmOption || (n.Title.EndsWith(" (DM)") && !retweetOption))
             {
                 isMention = true;
             }
@@ -357,6 +360,8 @@ namespace MetroDisplay
 			}
 
             // Expanded, display and hashtags
+            // The helper's lists are static: empty them so this notification never uses the last one's.
+            TwitterDisplayHelper.Clear();
             if (n.CustomTextAttributes != null && n.CustomTextAttributes.ContainsKey("URLS"))
             {
                 // A parse failure is ignored. CreateLinks then falls back to its text scan only if
@@ -689,7 +694,15 @@ namespace MetroDisplay
             if (Uri.TryCreate(url, UriKind.Absolute, out uri)
                 && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
             {
-                Process.Start(url);
+                // Mono on Linux hands no address to a browser itself; xdg-open does.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Process.Start("xdg-open", "\"" + url + "\"");
+                }
+                else
+                {
+                    Process.Start(url);
+                }
             }
         }
 
@@ -930,7 +943,7 @@ namespace MetroDisplay
 		{
 			// Reports a click carrying the button name under "Response". The window itself is not
 			// closed here.
-			NotificationCallbackEventArgs newArgs = new NotificationCallbackEventArgs(this.NotificationID, CallbackResult.CLICK);
+			NotificationCallbackEventArgs newArgs = new NotificationCallbackEventArgs(this.NotificationUUID, CallbackResult.CLICK);
 			newArgs.CustomInfo.Add("Response", responseName);
 
 			this.OnNotificationClicked(newArgs);
