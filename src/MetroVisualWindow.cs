@@ -842,9 +842,10 @@ namespace MetroDisplay
         /// <param name="control">Control to hook, cascades to children controls</param>
         private void HookUpMyClickEvents(Control control)
         {
-            // The link label is left out, so clicking a link goes only through LinkClicked and
-            // does not also close the window.
-            if (control != null && control.GetType() != typeof(ExpandingLinkLabel))
+            // The link label and the answer buttons are left out, so clicking them goes only through
+            // LinkClicked or Click and does not also report a plain click and close the window.
+            if (control != null && control.GetType() != typeof(ExpandingLinkLabel)
+                && control != this.btnReply && control != this.btnRetweet && control != this.btnDM)
             {
                 control.MouseClick += new MouseEventHandler(this.control_MouseClick);
                 // Recurs for all controls and children controls

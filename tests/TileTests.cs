@@ -54,7 +54,9 @@ namespace MetroDisplay.Tests
             {
                 foreach (string button in new[] { "btnReply", "btnRetweet", "btnDM" })
                 {
+                    // A user's click on a button raises both Click and MouseClick.
                     p.Get<Button>(button).PerformClick();
+                    Popup.Click(p.Get<Button>(button), MouseButtons.Left);
                 }
                 Assert.Equal(new[] { "REPLY", "RETWEET", "DMESSAGE" }, p.Callbacks.Select(c => c.CustomInfo["Response"]));
                 Assert.All(p.Callbacks, c => Assert.Equal(p.Notification.UUID, c.NotificationUUID));
