@@ -24,12 +24,12 @@ namespace MetroDisplay.Tests
         [Fact]
         public void ShowsWhenItWasSent()
         {
-            Assert.Equal("5 minutes 3 seconds ago", Time(Ago(new TimeSpan(0, 5, 3)), "TIME=ignored").Text);
+            Assert.Equal("noon", Time("ACTUALTIME=not a time", "TIME=noon").Text);
+            Assert.False(Time("TIME=").Visible);
+            Assert.Equal("5 minutes 3 seconds ago", Time(Ago(new TimeSpan(0, 0, 5, 3, 500)), "TIME=ignored").Text);
             Assert.Equal("about 3 hours ago", Time(Ago(new TimeSpan(2, 45, 0))).Text);
             Assert.StartsWith("at ", Time(Ago(TimeSpan.FromHours(13))).Text);
             Assert.StartsWith("at ", Time(Ago(TimeSpan.FromHours(-1))).Text);
-            Assert.Equal("noon", Time("ACTUALTIME=not a time", "TIME=noon").Text);
-            Assert.False(Time("TIME=").Visible);
         }
 
         [Fact]
