@@ -541,7 +541,7 @@ namespace MetroDisplay
                     {
                         Regex reLinkChars = new Regex(sMatchPattern + "[\\w]+");
                         Match m = reLinkChars.Match(this.descriptionLabel.Text, i);
-                        if (m.Success)
+                        if (m.Success && m.Index == i)
                         {
                             lastIndex = i + m.Value.Length;
                         }

@@ -44,7 +44,7 @@ namespace MetroDisplay.Tests
         [Fact]
         public void ScansTheTextWithoutAList()
         {
-            using (Popup p = new Popup().Show(Popup.Tweet("a", "RT (see http://example.com/p) @alice #news (via @carol)")))
+            using (Popup p = new Popup().Show(Popup.Tweet("a", "RT (see http://example.com/p) @ all @alice # and #news (via @carol)")))
             {
                 Assert.Equal(new[]
                 {
