@@ -353,7 +353,7 @@ namespace MetroDisplay
             
             if (n.CustomTextAttributes != null && n.CustomTextAttributes.ContainsKey("PLACE"))
 			{
-                ToolTip tt = new ToolTip();
+                ToolTip tt = new ToolTip(this.components);
                 tt.ShowAlways = true;
                 tt.SetToolTip(this.picGeoPin, n.CustomTextAttributes["PLACE"]);
                 this.picGeoPin.Visible = true;
@@ -802,6 +802,9 @@ namespace MetroDisplay
             g.FillRegion(brsh, this.Region);
 			g.FillRectangle(brshTop, rectTop);
 			g.FillRectangle(brshBot, rectBot);
+            brsh.Dispose();
+            brshTop.Dispose();
+            brshBot.Dispose();
 
             TextFormatFlags flags = TextFormatFlags.ExternalLeading | TextFormatFlags.NoClipping | TextFormatFlags.WordBreak;
             Size sz = TextRenderer.MeasureText(this.applicationNameLabel.Text, this.applicationNameLabel.Font, this.applicationNameLabel.Size, flags);
@@ -810,7 +813,11 @@ namespace MetroDisplay
             Graphics gr = Graphics.FromImage(drawnText);
 
             gr.TextRenderingHint = TextRenderingHint.AntiAlias;
-            gr.DrawString(this.applicationNameLabel.Text, this.applicationNameLabel.Font, new SolidBrush(this.applicationNameLabel.ForeColor), new Point(0, 0));
+            using (Brush textBrush = new SolidBrush(this.applicationNameLabel.ForeColor))
+            {
+                gr.DrawString(this.applicationNameLabel.Text, this.applicationNameLabel.Font, textBrush, new Point(0, 0));
+            }
+            gr.Dispose();
 
             // The top 46% of the rendered application name is cropped, and only the lower part is
             // drawn at (25, 3). A 50 px bitmap skips 23 rows.
@@ -1105,6 +1112,7 @@ namespace MetroDisplay
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.titleLabel = new Growl.DisplayStyle.ExpandingLabel();
             this.applicationNameLabel = new Growl.DisplayStyle.ExpandingLabel();
             this.lblTime = new System.Windows.Forms.Label();
