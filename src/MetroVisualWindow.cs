@@ -152,13 +152,13 @@ namespace MetroDisplay
 			this.SetAutoCloseInterval(4000);
 
             // Set link label colors
-            descriptionLabel.LinkColor = Color.FromArgb((int)200, 200, 200);
+            descriptionLabel.LinkColor = Color.FromArgb(200, 200, 200);
 
             // Set label colors
-            lblTime.ForeColor = Color.FromArgb((int)125, 125, 125);
+            lblTime.ForeColor = Color.FromArgb(125, 125, 125);
 
             // Panel Button colors
-            btnReply.BackColor = Color.FromArgb((int)221, 238, 246);
+            btnReply.BackColor = Color.FromArgb(221, 238, 246);
         }
 
 		void SampleVisualWindow_Load(object sender, EventArgs e)
@@ -182,8 +182,8 @@ namespace MetroDisplay
             {
                 // Shrinks the tiles to a single 48 px row and drops 27 px of window height. The 48
                 // matches the row height SetNotification checks before building photo previews.
-                this.pnlMetroPanels.Height = (int)48;
-                this.Height -= (int)27;
+                this.pnlMetroPanels.Height = 48;
+                this.Height -= 27;
             }
             else if (this.picTweetPic1.ImageLocation == null
                 || !this.picTweetPic1.ImageLocation.StartsWith("http://"))
@@ -243,7 +243,7 @@ namespace MetroDisplay
             // keeps the current interval.
             if (n.Duration > 0)
             {
-                autoCloseDuration = (int)(n.Duration * 1000);
+                autoCloseDuration = n.Duration * 1000;
                 this.SetAutoCloseInterval(autoCloseDuration);
             }
 
@@ -312,7 +312,7 @@ namespace MetroDisplay
                 lblTime.Visible = false;
             }
 
-            Image img = (Image)n.Image;
+            Image img = n.Image;
             if (img != null)
             {
                 pictureBox1.Visible = true;
@@ -320,7 +320,7 @@ namespace MetroDisplay
             }
 
             // Twit pics
-            if (this.ShowTwitPics && this.pnlMetroPanels.Height > (int)48)
+            if (this.ShowTwitPics && this.pnlMetroPanels.Height > 48)
             {
                 CreateTwitPicPreviews(n.Description);
             }
@@ -342,12 +342,12 @@ namespace MetroDisplay
                 this.titleLabel.Tag = "http://twitter.com/#!/" + n.CustomTextAttributes["TWEETACCOUNT"];
 
                 // Get the size of the desired text
-                Size descText = MeasureStringExtended(this.titleLabel.Text, this.titleLabel.Font, 1, (int)18);
+                Size descText = MeasureStringExtended(this.titleLabel.Text, this.titleLabel.Font, 1, 18);
                 // Narrows the title to its measured text plus 5 px, so the hand cursor and click
                 // area cover only the name. A wider measurement leaves the width unchanged.
                 if (descText.Width < this.titleLabel.Width)
                 {
-                    this.titleLabel.Width = descText.Width + (int)5;
+                    this.titleLabel.Width = descText.Width + 5;
                 }
             }
             
@@ -623,9 +623,9 @@ namespace MetroDisplay
                     pb = new PictureBox();
                     this.Controls.Add(pb);
                     otherPics.Add(pb);
-                    pb.Left = pnlMetroPanels.Left - ((int)48 * pos);
+                    pb.Left = pnlMetroPanels.Left - (48 * pos);
                     pb.Top = (pnlMetroPanels.Top + picTweetPic1.Top);
-                    pb.MinimumSize = pb.MaximumSize = new Size((int)48, (int)48);
+                    pb.MinimumSize = pb.MaximumSize = new Size(48, 48);
                     pb.SizeMode = PictureBoxSizeMode.CenterImage;
                     pb.Name = twitPicSite + "+" + twitPicId;
 
@@ -651,13 +651,13 @@ namespace MetroDisplay
                     // px line, the time and pin drop 7 px, and the tiles sit just above the time
                     // label.
                     this.descriptionLabel.Height = 18;
-                    this.lblTime.Top += (int)7;
-                    this.picGeoPin.Top += (int)7;
-                    pnlMetroPanels.Top = (this.lblTime.Top - pnlMetroPanels.Height) - (int)2;
+                    this.lblTime.Top += 7;
+                    this.picGeoPin.Top += 7;
+                    pnlMetroPanels.Top = (this.lblTime.Top - pnlMetroPanels.Height) - 2;
                 }
                 else
                 {
-                    pb.Left -= ((int)3 * pos);
+                    pb.Left -= (3 * pos);
                 }
             }
         }
@@ -966,7 +966,7 @@ namespace MetroDisplay
 			{
 				// Lifts opacity back to almost full while the mouse is over the window. This
 				// applies only to non-sticky windows with FadeMouseWait on.
-				this.Opacity = (double)0.99;
+				this.Opacity = 0.99;
 			}
 		}
 		/// <summary>
@@ -976,7 +976,7 @@ namespace MetroDisplay
 		{
 			if (!this.Sticky && this.FadeMouseWait)
 			{
-                this.Opacity = (double)0.99;
+                this.Opacity = 0.99;
 			}
 		}
 
