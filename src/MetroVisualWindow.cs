@@ -394,8 +394,7 @@ namespace MetroDisplay
 
 			// OnPaintBackground fills this Region with the border colour, so the Region must cover
 			// the whole window.
-			Region windowRegion = new Region(new Rectangle(0, 0, this.Width, this.Height));
-			this.Region = windowRegion;
+			this.Region = new Region(new Rectangle(0, 0, this.Width, this.Height));
 		}
 
 		/// <summary>
@@ -411,8 +410,7 @@ namespace MetroDisplay
 
 		void AddStatusLink(int startIndex, int length, String url)
 		{
-			LinkLabel.Link thisLink = new LinkLabel.Link(startIndex, length, url);
-			this.descriptionLabel.Links.Add(thisLink);
+			this.descriptionLabel.Links.Add(new LinkLabel.Link(startIndex, length, url));
 		}
 
 		/// <summary>
@@ -529,8 +527,7 @@ namespace MetroDisplay
                     int lastIndex = 0;
                     if (sMatchPattern == "http://")
                     {
-                        string delim = "\n) ";
-                        char[] delims = delim.ToCharArray();
+                        char[] delims = "\n) ".ToCharArray();
                         lastIndex = this.descriptionLabel.Text.IndexOfAny(delims, i);
                         if (lastIndex == -1)
                         {
@@ -1063,14 +1060,9 @@ namespace MetroDisplay
 
 		private Size MeasureStringExtended(string text, Font font, int desWidth, int minHeight)
 		{
-			Size descTextSize = new Size(desWidth, Int32.MaxValue); // Setting max width doesn't seem to work
-			Size descText;
-
 			// Use GDI TextRenderer class for DISPLAY text, so it matches the actual GDI text we display
-			Font metroFont = font;
 			// Measures the text as a single unconstrained line with GDI TextRenderer.
-			descText = TextRenderer.MeasureText(text, metroFont);
-			return descText;
+			return TextRenderer.MeasureText(text, font);
 		}
 
         #region Component Designer generated code
