@@ -39,7 +39,7 @@ namespace MetroDisplay
 		bool isMention = false;
 
         private List<PictureBox> otherPics;
-        private Screen preferredDeviceName = null;
+        private Screen preferredDevice = null;
 
         #region Public Properties
 
@@ -72,18 +72,18 @@ namespace MetroDisplay
         {
             get
             {
-                if (preferredDeviceName == null)
+                if (preferredDevice == null)
                 {
                     return Screen.FromControl(this);
                 }
                 else
                 {
-                    return preferredDeviceName;
+                    return preferredDevice;
                 }
             }
             set
             {
-                this.preferredDeviceName = value;
+                this.preferredDevice = value;
             }
         }
 
@@ -141,7 +141,7 @@ namespace MetroDisplay
             this.InitializeComponent();
 
 			// For all pre-visual stuff we load it up after the notification is seet
-			AfterLoad += new EventHandler(SampleVisualWindow_AfterLoad);
+			AfterLoad += new EventHandler(MetroVisualWindow_AfterLoad);
 
 			// Attach the fade animator
 			this.Animator = new FadeAnimator(this);
@@ -161,7 +161,7 @@ namespace MetroDisplay
             btnReply.BackColor = Color.FromArgb(221, 238, 246);
         }
 
-		void SampleVisualWindow_Load(object sender, EventArgs e)
+		void MetroVisualWindow_Load(object sender, EventArgs e)
 		{
             int x = this.PreferredDevice.WorkingArea.Right - this.Size.Width;
             int y = this.PreferredDevice.WorkingArea.Bottom - this.Size.Height;
@@ -172,7 +172,7 @@ namespace MetroDisplay
 		/// The "[time]" designer text is the marker for "no time set". lblTime keeps it whenever
 		/// SetNotification hides the label instead of filling it.
 		/// </summary>
-		void SampleVisualWindow_AfterLoad(object sender, EventArgs e)
+		void MetroVisualWindow_AfterLoad(object sender, EventArgs e)
 		{
             // No time or responses then remove panels usage and "resize" window
             if (this.lblTime.Text == "[time]"
@@ -478,16 +478,16 @@ namespace MetroDisplay
             {
                 foreach (string mention in TwitterDisplayHelper.ParsedMentions)
                 {
-                    string matchMetion = "@" + mention;
+                    string matchMention = "@" + mention;
                     // Mentions are found regardless of case, while hashtags at line 407 must match
                     // case exactly.
-                    int i = this.descriptionLabel.Text.IndexOf(matchMetion, StringComparison.CurrentCultureIgnoreCase);// Convert string startIndex to link index
+                    int i = this.descriptionLabel.Text.IndexOf(matchMention, StringComparison.CurrentCultureIgnoreCase);// Convert string startIndex to link index
 
                     try
                     {
                         if (i >= 0)
                         {
-                            AddStatusLink(i, matchMetion.Length, "http://twitter.com/#!/" + mention);
+                            AddStatusLink(i, matchMention.Length, "http://twitter.com/#!/" + mention);
                         }
                     }
                     catch { }
@@ -957,7 +957,7 @@ namespace MetroDisplay
 		/// <summary>
 		/// Mouse-over fix, make window visible on focus then let it dissapear
 		/// </summary>
-		private void TwitterVisualWindow_MouseEnter(object sender, EventArgs e)
+		private void MetroVisualWindow_MouseEnter(object sender, EventArgs e)
 		{
 			if (!this.Sticky && this.FadeMouseWait)
 			{
@@ -969,7 +969,7 @@ namespace MetroDisplay
 		/// <summary>
 		/// Mouse-over fix, make window visible on focus then let it dissapear
 		/// </summary>
-		private void TwitterVisualWindow_MouseMove(object sender, MouseEventArgs e)
+		private void MetroVisualWindow_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (!this.Sticky && this.FadeMouseWait)
 			{
@@ -1143,8 +1143,8 @@ namespace MetroDisplay
             this.titleLabel.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             this.titleLabel.UseMnemonic = false;
             this.titleLabel.LabelHeightChanged += new Growl.DisplayStyle.ExpandingLabel.LabelHeightChangedEventHandler(this.titleLabel_LabelHeightChanged);
-            this.titleLabel.MouseEnter += new System.EventHandler(this.TwitterVisualWindow_MouseEnter);
-            this.titleLabel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TwitterVisualWindow_MouseMove);
+            this.titleLabel.MouseEnter += new System.EventHandler(this.MetroVisualWindow_MouseEnter);
+            this.titleLabel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MetroVisualWindow_MouseMove);
             // 
             // applicationNameLabel
             // 
@@ -1210,8 +1210,8 @@ namespace MetroDisplay
             this.descriptionLabel.UseMnemonic = false;
             this.descriptionLabel.LabelHeightChanged += new Growl.DisplayStyle.ExpandingLinkLabel.LabelHeightChangedEventHandler(this.descriptionLabel_LabelHeightChanged);
             this.descriptionLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.descriptionLabel_LinkClicked);
-            this.descriptionLabel.MouseEnter += new System.EventHandler(this.TwitterVisualWindow_MouseEnter);
-            this.descriptionLabel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TwitterVisualWindow_MouseMove);
+            this.descriptionLabel.MouseEnter += new System.EventHandler(this.MetroVisualWindow_MouseEnter);
+            this.descriptionLabel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MetroVisualWindow_MouseMove);
             // 
             // picGeoPin
             // 
@@ -1320,8 +1320,8 @@ namespace MetroDisplay
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBox1.TabIndex = 0;
             this.pictureBox1.TabStop = false;
-            this.pictureBox1.MouseEnter += new System.EventHandler(this.TwitterVisualWindow_MouseEnter);
-            this.pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TwitterVisualWindow_MouseMove);
+            this.pictureBox1.MouseEnter += new System.EventHandler(this.MetroVisualWindow_MouseEnter);
+            this.pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MetroVisualWindow_MouseMove);
             // 
             // picFullSize
             // 
@@ -1352,8 +1352,8 @@ namespace MetroDisplay
             this.DoubleBuffered = true;
             this.Name = "MetroVisualWindow";
             this.Text = "SampleVisualWindow";
-            this.MouseEnter += new System.EventHandler(this.TwitterVisualWindow_MouseEnter);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TwitterVisualWindow_MouseMove);
+            this.MouseEnter += new System.EventHandler(this.MetroVisualWindow_MouseEnter);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MetroVisualWindow_MouseMove);
             this.pnlButtons.ResumeLayout(false);
             this.pnlMetroPanels.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picGeoPin)).EndInit();
