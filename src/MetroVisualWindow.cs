@@ -479,7 +479,7 @@ namespace MetroDisplay
                 foreach (string mention in TwitterDisplayHelper.ParsedMentions)
                 {
                     string matchMention = "@" + mention;
-                    // Mentions are found regardless of case, while hashtags at line 407 must match
+                    // Mentions are found regardless of case, while hashtags must match
                     // case exactly.
                     int i = this.descriptionLabel.Text.IndexOf(matchMention, StringComparison.CurrentCultureIgnoreCase);// Convert string startIndex to link index
 
