@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MetroDisplay.Tests
 {
-    /// <summary>Jobs 5 and 6: links in the description and on the sender's name.</summary>
+    /// <summary>Links in the description and on the sender's name.</summary>
     public class LinkTests
     {
         private static string[] Links(Popup p)

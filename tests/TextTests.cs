@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MetroDisplay.Tests
 {
-    /// <summary>Jobs 3 and 4: when the tweet was sent, and whether it is aimed at the user.</summary>
+    /// <summary>When the tweet was sent, and whether it is aimed at the user.</summary>
     public class TextTests
     {
         private static Label Time(params string[] attributes)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MetroDisplay.Tests
 {
-    /// <summary>Jobs 7 to 10: the place pin, photo previews, the answer buttons and clicks.</summary>
+    /// <summary>The place pin, photo previews, the answer buttons and clicks.</summary>
     public class TileTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MetroDisplay.Tests
 {
-    /// <summary>Jobs 1, 2, 11 and 12: showing, placing, closing and growing the popup.</summary>
+    /// <summary>Showing, placing, closing and growing the popup.</summary>
     public class WindowTests
     {
         [Fact]
